@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ui : MonoBehaviour
+{
+    public gamelogic g;
+}
