@@ -104,12 +104,16 @@ public static class Scene
         PlayerLoop.Frame();
     }
 
-    /// <summary>Taps the centre of the last frame's button with that text; false when there is none.</summary>
+    /// <summary>
+    /// Taps the centre of the last frame's button with that text, then runs one more frame, which
+    /// draws the screen that the button led to; false when there is no such button.
+    /// </summary>
     public static bool Click(string text)
     {
         var button = GUI.drawn.FirstOrDefault(d => d.kind == "button" && d.text == text);
         if (button.text == null) return false;
         Tap(button.rect.center.x, button.rect.center.y);
+        PlayerLoop.Frame();
         return true;
     }
 

@@ -7,10 +7,10 @@ using Xunit;
 
 public class GameTests
 {
-    static GameObject hero => GameObject.Find("BaseFemale");
-    static int Balance(string id) => ((VirtualCurrency)StoreInfo.GetItemByItemId(id)).GetBalance();
+    internal static GameObject hero => GameObject.Find("BaseFemale");
+    internal static int Balance(string id) => ((VirtualCurrency)StoreInfo.GetItemByItemId(id)).GetBalance();
 
-    static gamelogic Fresh()
+    internal static gamelogic Fresh()
     {
         Scene.Build();
         PlayerPrefs.DeleteAll();
@@ -19,19 +19,19 @@ public class GameTests
     }
 
     /// <summary>Quits, saving as the host's quit does, and starts again.</summary>
-    static gamelogic Restart()
+    internal static gamelogic Restart()
     {
         PlayerPrefs.Save();
         return Scene.Build();
     }
 
-    static void FramesUntil(Func<bool> done, int most = 3000)
+    internal static void FramesUntil(Func<bool> done, int most = 3000)
     {
         for (int i = 0; i < most && !done(); i++) Scene.Frames(1);
         Assert.True(done());
     }
 
-    static void KillNext(gamelogic g)
+    internal static void KillNext(gamelogic g)
     {
         GameObject next = g.m[0];
         FramesUntil(() => next.transform.position.z < 3);
