@@ -62,6 +62,7 @@ public class GameTests
         Assert.NotNull(GameObject.Find("fb01"));
         Assert.NotNull(GameObject.Find("weapon2"));
         Assert.Null(GameObject.Find("A03_Skirt"));
+        Assert.Same(g.txA03leather, GameObject.Find("A03").renderer.material.GetTexture("_MainTex"));
     }
 
     [Fact]

@@ -109,6 +109,8 @@ public class UiTests
         g = Menu(Restart());
         Click("Character", "Face", "Hair", "Colour");
         Assert.Equal((1, 1, 1), (g.characterFaceID, g.characterHairID, g.characterHairColorID));
+        Color hair = GameObject.Find("hair01").renderer.material.GetColor("_Color");
+        Assert.Equal((0x75 / 255f, 0x4C / 255f, 0x30 / 255f), (hair.r, hair.g, hair.b));
         Click("Colour");
         Assert.Equal(0, g.characterHairColorID);
         g = Restart();
