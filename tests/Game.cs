@@ -12,7 +12,6 @@ public class GameTests
 
     internal static gamelogic Fresh()
     {
-        Scene.Build();
         PlayerPrefs.DeleteAll();
         PlayerPrefs.Save();
         return Scene.Build();

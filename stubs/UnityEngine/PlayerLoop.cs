@@ -143,7 +143,7 @@ namespace UnityEngine
 
         static void Tell(Collider self, Collider other, string message)
         {
-            object arg = other.isTrigger || self.isTrigger ? other : new Collision { gameObject = other.gameObject };
+            object arg = message == "OnTriggerEnter" ? other : new Collision { gameObject = other.gameObject };
             foreach (var s in self.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(s, message, arg);
         }
 
