@@ -1145,12 +1145,14 @@ public class gamelogic : MonoBehaviour
                         }
                     }
 
-                    // This checks the oldest monster, not m[i], inside the loop. Only the last
-                    // monster taken out in a frame is kept in goToDestroy and destroyed below.
+                    // This checks the oldest monster, not m[i], inside the loop. Each one taken out
+                    // is destroyed, and i steps back so the monster shifted into its place still moves.
                     if (m[0].transform.position.z < -10)
                     {
                         goToDestroy = m[0];
                         m.RemoveAt(0);
+                        Destroy(goToDestroy);
+                        i--;
                     }
                 }
             }

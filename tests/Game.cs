@@ -87,14 +87,20 @@ public class GameTests
         g.lifeBase = 100;
         g.StartGame();
         var seen = new System.Collections.Generic.HashSet<GameObject>();
+        int passed = 0;
         for (int i = 0; i < 900; i++)
         {
+            GameObject oldest = g.m.Count > 1 ? g.m[0] : null, next = g.m.Count > 1 ? g.m[1] : null;
+            float distance = g.distance, nextZ = next?.transform.position.z ?? 0;
             Scene.Frames(1);
             seen.UnionWith(g.m);
             Assert.Equal(5, g.z.Count);
+            if (oldest == null || g.m.Contains(oldest)) continue;
+            passed++;
+            Assert.True(nextZ - next.transform.position.z >= g.distance - distance - 1e-4f, "the monster behind the one let through skipped its move");
         }
         Assert.True(g.distance > 140);
-        Assert.True(seen.Count > 5);
+        Assert.True(seen.Count > 5 && passed > 1);
         Assert.Equal(0, hero.transform.position.y, 1);
     }
 
