@@ -1249,11 +1249,11 @@ void OnGUI()
         customTextfield.font = fn;
 
         customLabel.wordWrap = true;
-        customButton.fontSize = (int)(((float)sH) * 0.05f);
+        customButton.fontSize = (int)(sH * 0.05f);
         customButton.alignment = TextAnchor.MiddleCenter;
-        customBox.fontSize = (int)(((float)sH) * 0.05f);
+        customBox.fontSize = (int)(sH * 0.05f);
         customBox.alignment = TextAnchor.MiddleCenter;
-        customLabel.fontSize = (int)(((float)sH) * 0.05f);
+        customLabel.fontSize = (int)(sH * 0.05f);
         customBox.wordWrap = true;
 
 
